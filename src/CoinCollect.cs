@@ -1,0 +1,43 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Coin pickup. Each coin adds 5 to a static total shared by all coins and shown in LevelScore.
+/// </summary>
+public class CoinCollect : MonoBehaviour
+{
+    public GameObject coinSound;
+    static int totalRewardCoins;
+    public Text LevelScore;
+    int prefabScorer;
+    void Start()
+    {
+        
+    }
+    void Update()
+    {
+        
+    }
+    public void OnTriggerEnter(Collider col)
+    {
+        if(col.transform.root.gameObject.tag=="Player")
+        {
+            // The static total is never reset here, so it keeps growing across level reloads.
+            totalRewardCoins = 5 + totalRewardCoins;
+            LevelScore.text = string.Empty + totalRewardCoins.ToString();
+            coinSound.SetActive(true);
+            StartCoroutine("des");
+            
+        }
+    }
+    IEnumerator des()
+    {
+        yield return new WaitForSeconds(.2f);
+        // The 0.2 s delay lets the coin sound start. The line after Destroy still runs because
+        // destruction happens at the end of the frame.
+        Destroy(this.gameObject);
+        coinSound.SetActive(false);
+    }
+}
