@@ -226,8 +226,9 @@ public class CityLevels : MonoBehaviour
     public void backToPanel()
     {
         ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
-        // Only Buttons is restored here, not Buttons1 or Buttons2.
         Buttons.SetActive(true);
+        Buttons1.SetActive(true);
+        Buttons2.SetActive(true);
         infoPanel.SetActive(false);
     }
     public void left()

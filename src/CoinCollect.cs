@@ -14,7 +14,7 @@ public class CoinCollect : MonoBehaviour
     int prefabScorer;
     void Start()
     {
-        
+        totalRewardCoins = 0;
     }
     void Update()
     {
@@ -24,7 +24,6 @@ public class CoinCollect : MonoBehaviour
     {
         if(col.transform.root.gameObject.tag=="Player")
         {
-            // The static total is never reset here, so it keeps growing across level reloads.
             totalRewardCoins = 5 + totalRewardCoins;
             LevelScore.text = string.Empty + totalRewardCoins.ToString();
             coinSound.SetActive(true);

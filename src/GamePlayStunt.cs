@@ -792,17 +792,17 @@ public class GamePlayStunt : MonoBehaviour
     public IEnumerator LevelTimeDisplay(int time)
     {
         // Minutes are tracked separately from seconds and drop by one each time the remaining
-        // count crosses a multiple of 60. Example: time 91 starts minute at 1; after the tick to
-        // 60 it becomes 0, so 60 shows as "00:60" and 59 as "00:59".
+        // count crosses a multiple of 60. Example: time 121 starts minute at 2; after the tick to
+        // 119 it becomes 1, so 120 shows as "02:00" and 119 as "01:59".
         int minute = time / 60;
         // Each pass waits one scaled second, so Time.timeScale 0.001 on pause or on a result panel
         // effectively freezes the countdown instead of stopping it.
         while (time > 0)
         {
             time--;
-            if ((time % 60) == 0)
+            if ((time % 60) == 59)
                 minute--;
-            if (time > 60)
+            if (time >= 60)
             {
                 // This expression equals time % 60, and a single-digit remainder gets a leading
                 // zero. Example: 125 gives minute 2 and remainder 5, shown as "02:05".
@@ -815,8 +815,7 @@ public class GamePlayStunt : MonoBehaviour
             }
             else
             {
-                // At 60 or below the raw count is shown as the seconds field, which is why 60
-                // itself prints as "00:60".
+                // Below 60 the raw count is shown as the seconds field.
                 if (time > 9)
                     myText[1].text = "0" + minute + ":" + time.ToString();
 
