@@ -62,7 +62,6 @@ namespace UnityEngine
             Time.now = 0;
             Time.timeScale = 1;
             PlayerPrefs.Load(null);
-            RenderSettings.skybox = new Material { name = "Default-Skybox" };
             SceneManager.Clear();
             Application.quitRequested = false;
             Advertisement.result = ShowResult.Finished;

@@ -1,5 +1,5 @@
 // Stand-in for Unity's scene manager: no scene files; the start registers a builder for each scene
-// in build order, and a load replaces the scene's objects at the end of the frame.
+// in build order, and a load replaces the scene's objects and its skybox at the end of the frame.
 using System;
 using System.Collections.Generic;
 
@@ -93,6 +93,7 @@ namespace UnityEngine.SceneManagement
         {
             current = names[index];
             loadingAsync = null;
+            RenderSettings.skybox = new Material { name = "Default-Skybox" };
             Engine.Load(builders[index]);
         }
     }
