@@ -135,12 +135,9 @@ namespace UnityEngine
             loading = false;
             foreach (GameObject go in objects.ToArray())
             {
-                foreach (Component component in go.components.ToArray())
+                if (go.active)
                 {
-                    if (go.active)
-                    {
-                        Awake(component);
-                    }
+                    go.Wake();
                 }
             }
         }

@@ -116,10 +116,15 @@ namespace UnityEngine
             }
             else if (!Engine.loading)
             {
-                foreach (Component component in components.ToArray())
-                {
-                    Engine.Awake(component);
-                }
+                Wake();
+            }
+        }
+
+        internal void Wake()
+        {
+            foreach (Component component in components.ToArray())
+            {
+                Engine.Awake(component);
             }
         }
 
