@@ -230,6 +230,16 @@ public class CityLevels : MonoBehaviour
         Buttons1.SetActive(true);
         Buttons2.SetActive(true);
         infoPanel.SetActive(false);
+        msg1.SetActive(false);
+        msg2.SetActive(false);
+        msg3.SetActive(false);
+        msg4.SetActive(false);
+        msg5.SetActive(false);
+        msg6.SetActive(false);
+        msg7.SetActive(false);
+        msg8.SetActive(false);
+        msg9.SetActive(false);
+        msg10.SetActive(false);
     }
     public void left()
     {

@@ -12,6 +12,7 @@ public class CoinCollect : MonoBehaviour
     static int totalRewardCoins;
     public Text LevelScore;
     int prefabScorer;
+    bool collected;
     void Start()
     {
         totalRewardCoins = 0;
@@ -22,8 +23,9 @@ public class CoinCollect : MonoBehaviour
     }
     public void OnTriggerEnter(Collider col)
     {
-        if(col.transform.root.gameObject.tag=="Player")
+        if(col.transform.root.gameObject.tag=="Player" && !collected)
         {
+            collected = true;
             totalRewardCoins = 5 + totalRewardCoins;
             LevelScore.text = string.Empty + totalRewardCoins.ToString();
             coinSound.SetActive(true);

@@ -253,9 +253,9 @@ public class GameManger : MonoBehaviour
         }
 
         // Same pattern as above. TimeOver is never cleared after it is set, so once the clock runs
-        // out a new fail coroutine starts on every frame. Only the add flag limits the ad calls to
-        // one time.
-        if (TimeOver == true || Accident.trafficAccident == true)
+        // out a new fail coroutine starts on every frame, unless the level is already won. Only
+        // the add flag limits the ad calls to one time.
+        if ((TimeOver == true && lvComplete == false) || Accident.trafficAccident == true)
         {
             StartCoroutine("fail");
         }

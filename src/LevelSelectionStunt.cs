@@ -223,13 +223,23 @@ public class LevelSelectionStunt : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides the info panel but leaves any msgN active, and levelNo keeps its value.
+    /// Hides the info panel and every msgN, and levelNo keeps its value.
     /// </summary>
     public void backToPanel()
     {
         ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(false);
         Buttons.SetActive(true);
+        msg1.SetActive(false);
+        msg2.SetActive(false);
+        msg3.SetActive(false);
+        msg4.SetActive(false);
+        msg5.SetActive(false);
+        msg6.SetActive(false);
+        msg7.SetActive(false);
+        msg8.SetActive(false);
+        msg9.SetActive(false);
+        msg10.SetActive(false);
     }
 
 }

@@ -45,7 +45,7 @@ public class ChallengeTests : Play
         Assert.True(Shown("infoPanel") && Shown("msg3"));
         Assert.False(Shown("Buttons") || Shown("Buttons1") || Shown("Buttons2"));
         Say("click backToPanel");
-        Assert.False(Shown("infoPanel"));
+        Assert.False(Shown("infoPanel") || Shown("msg3"));
         Assert.True(Shown("Buttons") && Shown("Buttons1") && Shown("Buttons2"));
     }
 
@@ -196,7 +196,7 @@ public class ChallengeTests : Play
         Say("drive Coin");
         Assert.Equal("5", TextOf("CoinScore"));
         Assert.True(Shown("CoinSound"));
-        Say("drive Coin (1)", "wait 0.3");
+        Say("drive Coin (1)", "drive Coin", "wait 0.3");
         Assert.Equal("10", TextOf("CoinScore"));
         Assert.False(Shown("CoinSound"));
         Assert.Null(GameObject.Find("Coin"));

@@ -28,7 +28,7 @@ public class StuntTests : Play
         Assert.False(Shown("Buttons"));
         Say("click backToPanel");
         Assert.True(Shown("Buttons"));
-        Assert.False(Shown("infoPanel"));
+        Assert.False(Shown("infoPanel") || Shown("msg2"));
         Assert.Contains("ad: interstitial shown", Say("click back"));
         Assert.Equal("ModeSelection", Scene);
     }
