@@ -53,7 +53,7 @@ public class CarSelection : MonoBehaviour
     [Header("Others")]
     [SerializeField] public Text TotalCoins;
     public AudioClip click;
-    GameObject ausioSource;
+    GameObject audioSource;
     int Total;
     int seeAdd;
     static CarSelection instance;
@@ -68,7 +68,7 @@ public class CarSelection : MonoBehaviour
         // before.
         Counter = 0;
         carNext = false;
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
         if (Counter == 0)
         {
             car1.SetActive(true);
@@ -255,7 +255,7 @@ public class CarSelection : MonoBehaviour
     /// </summary>
     public void btn_buy()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         // Counter 0 matches no branch, so the click only plays the sound for car1.
         if (Counter == 1)
         {
@@ -347,7 +347,7 @@ public class CarSelection : MonoBehaviour
     }
     public void back()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         SceneManager.LoadScene("Menu");
         // The ad manager is told after the scene load is requested; the load only takes effect at
         // the end of this frame, so the call still runs.
@@ -355,7 +355,7 @@ public class CarSelection : MonoBehaviour
     }
     public void backToPop()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         interNotAvailable.SetActive(false);
         unAableToPurchase.SetActive(false);
         errorToloadAdd.SetActive(false);
@@ -365,7 +365,7 @@ public class CarSelection : MonoBehaviour
     }
     public void next()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         // Static flag read after the scene change to show that the player came here through
         // "next".
         carNext = true;
@@ -373,7 +373,7 @@ public class CarSelection : MonoBehaviour
     }
     public void CounterLeft()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         if (Counter > 0)
         {
             Counter--;
@@ -381,7 +381,7 @@ public class CarSelection : MonoBehaviour
     }
     public void CounterRight()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         // Upper bound matches the five cars, indexes 0 to 4; changing the car count needs this
         // limit and the Update branches changed together.
         if (Counter < 4)
@@ -391,7 +391,7 @@ public class CarSelection : MonoBehaviour
     }
     public void buyCoins()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         purchasesPanel.SetActive(true);
     }
     /// <summary>

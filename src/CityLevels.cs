@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 public class CityLevels : MonoBehaviour
 {
     public AudioClip click;
-    GameObject ausioSource;
+    GameObject audioSource;
 
     /// <summary>
     /// Static so the chosen level is still readable after this screen's scene is gone; Start resets
@@ -66,7 +66,7 @@ public class CityLevels : MonoBehaviour
     {        
         // The click source is looked up here, not in Start, so a button pressed before the first
         // Update would find it null.
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
         if (PlayerPrefs.GetInt("lv1") == 1)
         {
             l2.SetActive(false);
@@ -110,7 +110,7 @@ public class CityLevels : MonoBehaviour
     /// </summary>
     public void level1()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -120,7 +120,7 @@ public class CityLevels : MonoBehaviour
     }
     public void level2()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -130,7 +130,7 @@ public class CityLevels : MonoBehaviour
     }
     public void level3()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -140,7 +140,7 @@ public class CityLevels : MonoBehaviour
     }
     public void level4()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -150,7 +150,7 @@ public class CityLevels : MonoBehaviour
     }
     public void level5()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -160,7 +160,7 @@ public class CityLevels : MonoBehaviour
     }
     public void level6()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -170,7 +170,7 @@ public class CityLevels : MonoBehaviour
     }
     public void level7()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -180,7 +180,7 @@ public class CityLevels : MonoBehaviour
     }
     public void level8()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -190,7 +190,7 @@ public class CityLevels : MonoBehaviour
     }
     public void level9()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -200,7 +200,7 @@ public class CityLevels : MonoBehaviour
     }
     public void level10()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         Buttons1.SetActive(false);
@@ -210,7 +210,7 @@ public class CityLevels : MonoBehaviour
     }
     public void next()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
        // This only shows the loading object; the scene change is not started here.
        Loading.SetActive(true);
         infoPanel.SetActive(false);
@@ -218,14 +218,14 @@ public class CityLevels : MonoBehaviour
     }
     public void back()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         SceneManager.LoadScene("ModeSelection");
         ADManager.Instance.ShowBannerTopRight();
         ADManager.Instance.BackPress();
     }
     public void backToPanel()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Buttons.SetActive(true);
         Buttons1.SetActive(true);
         Buttons2.SetActive(true);
@@ -243,13 +243,13 @@ public class CityLevels : MonoBehaviour
     }
     public void left()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         firstTen.SetActive(true);
         secondFive.SetActive(false);
     }
     public void right()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         firstTen.SetActive(false);
         secondFive.SetActive(true);
     }

@@ -8,7 +8,7 @@ public class GameManger : MonoBehaviour
 {
     public GameObject player2;
     public AudioClip click;
-    GameObject ausioSource;
+    GameObject audioSource;
     public GameObject rccButtons;
     public GameObject lv1, lv2, lv3, lv4, lv5, lv6, lv7, lv8, lv9,lv10;
     public GameObject completePanel, failPanel,pasuePanel;
@@ -97,7 +97,7 @@ public class GameManger : MonoBehaviour
         // Restores normal speed, because a pause or end panel in the previous run left timeScale
         // at 0.01 and restart() reloads the scene without resetting it.
         Time.timeScale = 1;
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
         // Caches the saved coin total so complete() can add to it.
         prefabScorer = PlayerPrefs.GetInt("TotalScore");
 
@@ -365,7 +365,7 @@ public class GameManger : MonoBehaviour
     /// </summary>
     public void pasue()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         pasuePanel.SetActive(true);
         rccButtons.SetActive(false);
         ADManager.Instance.ShowBannerTopLeft();
@@ -378,7 +378,7 @@ public class GameManger : MonoBehaviour
     /// </summary>
     public void next()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Time.timeScale = 1f;
         SceneManager.LoadScene("City Level Selection");
     }
@@ -390,18 +390,18 @@ public class GameManger : MonoBehaviour
     public void restart()
     {
         SceneManager.LoadScene("Gameplay");
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void home()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Time.timeScale = 1f;
         SceneManager.LoadScene(0);
     }
     public void resume()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Time.timeScale = 1f;
         pasuePanel.SetActive(false);
         rccButtons.SetActive(true);
@@ -410,7 +410,7 @@ public class GameManger : MonoBehaviour
     }
     public void rate()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.app");
     }
     /// <summary>

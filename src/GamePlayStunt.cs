@@ -21,7 +21,7 @@ public class GamePlayStunt : MonoBehaviour
     bool adBool;
 
     public GameObject resetButton;
-    GameObject ausioSource;
+    GameObject audioSource;
     public AudioClip click;
 
     int totalRewardCoins;
@@ -55,7 +55,7 @@ public class GamePlayStunt : MonoBehaviour
         boolCF = true;
         adBool = true;
 
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
 
         //score system
         prefabScore = PlayerPrefs.GetInt("TotalScore");
@@ -349,7 +349,7 @@ public class GamePlayStunt : MonoBehaviour
     {
         // This needs a scene object named "Click" that has an AudioSource. Every button handler
         // assumes it exists.
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Panel[2].SetActive(true);
         // Pausing slows time to 0.001 instead of 0, and Resume sets it back to 1.
         Time.timeScale = 0.001f;
@@ -363,7 +363,7 @@ public class GamePlayStunt : MonoBehaviour
         // Ten is the highest level. From the last level, Next goes back to level selection.
         if (LevelSelectionStunt.levelNo < 10) //max Level Count
         {
-            ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+            audioSource.GetComponent<AudioSource>().PlayOneShot(click);
             // levelNo is static, so increasing it before the reload makes Awake and Start of the
             // new scene set up the next level.
             LevelSelectionStunt.levelNo++;
@@ -380,26 +380,26 @@ public class GamePlayStunt : MonoBehaviour
 
     public void Levels()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         SceneManager.LoadScene("LevelSelectionStunt");
     }
 
     public void Home()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         // Build index 0 is loaded, not a named scene.
         SceneManager.LoadScene(0);
     }
 
     public void Rate()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.cargame");
     }
 
     public void Replay()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         // The car is made non-kinematic in case a reset froze it, although the scene reload that
         // follows recreates it anyway.
         player[CarSelection.Counter].GetComponent<Rigidbody>().isKinematic = false;
@@ -408,7 +408,7 @@ public class GamePlayStunt : MonoBehaviour
 
     public void Resume()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Panel[2].SetActive(false);
         Time.timeScale = 1;
         ADManager.Instance.HideBannerTopLeft();
@@ -425,7 +425,7 @@ public class GamePlayStunt : MonoBehaviour
 
     public void ResetPosition()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         resetCount = resetCount + 1;
         // Time is set back to normal because a reset can be pressed while a panel has the game
         // slowed down.

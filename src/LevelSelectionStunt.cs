@@ -15,7 +15,7 @@ public class LevelSelectionStunt : MonoBehaviour
     /// </summary>
     public static int levelNo = 0;
 
-    private GameObject ausioSource;
+    private GameObject audioSource;
 
     public GameObject Loading;
     public GameObject Buttons;
@@ -65,7 +65,7 @@ public class LevelSelectionStunt : MonoBehaviour
     {
         // Looked up by name every frame. Every button handler below needs an object named "Click"
         // with an AudioSource.
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
 
         // Each key maps to the next object: "lv11" hides l2, and so on up to "lv19" hiding l10.
         // For example, saving "lv13" = 1 deactivates l4. Nothing here turns them back on.
@@ -112,7 +112,7 @@ public class LevelSelectionStunt : MonoBehaviour
     /// </summary>
     public void level1()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 1;
@@ -120,7 +120,7 @@ public class LevelSelectionStunt : MonoBehaviour
     }
     public void level2()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 2;
@@ -128,7 +128,7 @@ public class LevelSelectionStunt : MonoBehaviour
     }
     public void level3()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 3;
@@ -137,7 +137,7 @@ public class LevelSelectionStunt : MonoBehaviour
 
     public void level4()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 4;
@@ -146,7 +146,7 @@ public class LevelSelectionStunt : MonoBehaviour
 
     public void level5()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 5;
@@ -155,7 +155,7 @@ public class LevelSelectionStunt : MonoBehaviour
 
     public void level6()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 6;
@@ -164,7 +164,7 @@ public class LevelSelectionStunt : MonoBehaviour
 
     public void level7()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 7;
@@ -173,7 +173,7 @@ public class LevelSelectionStunt : MonoBehaviour
 
     public void level8()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 8;
@@ -182,7 +182,7 @@ public class LevelSelectionStunt : MonoBehaviour
 
     public void level9()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 9;
@@ -191,7 +191,7 @@ public class LevelSelectionStunt : MonoBehaviour
 
     public void level10()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(true);
         Buttons.SetActive(false);
         levelNo = 10;
@@ -204,7 +204,7 @@ public class LevelSelectionStunt : MonoBehaviour
     /// </summary>
     public void next()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Loading.SetActive(true);
         infoPanel.SetActive(false);
         ADManager.Instance.ShowBannerTopRight();
@@ -214,7 +214,7 @@ public class LevelSelectionStunt : MonoBehaviour
 
     public void back()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         // The banner and back-press calls run after LoadScene. That is allowed because LoadScene
         // switches scenes at the end of the frame.
         SceneManager.LoadScene("ModeSelection");
@@ -227,7 +227,7 @@ public class LevelSelectionStunt : MonoBehaviour
     /// </summary>
     public void backToPanel()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         infoPanel.SetActive(false);
         Buttons.SetActive(true);
         msg1.SetActive(false);

@@ -13,7 +13,7 @@ public class Menu : MonoBehaviour
     public GameObject exitPanel;
     public GameObject controlPanel;
 
-    private GameObject ausioSource;
+    private GameObject audioSource;
 
     public static Menu Instance
     {
@@ -36,13 +36,13 @@ public class Menu : MonoBehaviour
     {
         // Found by name each frame. Every handler needs an object named "Click" holding an
         // AudioSource.
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
     }
 
 
     public void exited()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         exitPanel.SetActive(true);
         buttons.SetActive(false);
         // Calls the ad manager's exit hook while the exit panel is shown.
@@ -54,19 +54,19 @@ public class Menu : MonoBehaviour
     {
         // Application.Quit is ignored in the Unity Editor.
         Application.Quit();
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
     }
 
     public void no()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         buttons.SetActive(true);
         exitPanel.SetActive(false);
     }
 
     public void play()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         controlPanel.SetActive(true);
         buttons.SetActive(false);
 
@@ -77,19 +77,19 @@ public class Menu : MonoBehaviour
     /// </summary>
     public void PP()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Application.OpenURL("http://studio.example/2018/09/privacy-policy-contents.html");
     }
 
     public void rate()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.app");
     }
 
     public void back()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         buttons.SetActive(true);
         controlPanel.SetActive(false);
         ADManager.Instance.BackPress();
@@ -97,13 +97,13 @@ public class Menu : MonoBehaviour
 
     public void store()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         SceneManager.LoadScene("Store");
     }
 
     public void buttonControl()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         // The "Control" key holds one of "Button", "Tilt" or "Steering". A later choice overwrites
         // an earlier one.
         PlayerPrefs.SetString("Control", "Button");
@@ -112,14 +112,14 @@ public class Menu : MonoBehaviour
 
     public void tiltControl()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         PlayerPrefs.SetString("Control", "Tilt");
         SceneManager.LoadScene("ModeSelection");
     }
 
     public void steeringControl()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         PlayerPrefs.SetString("Control", "Steering");
         SceneManager.LoadScene("ModeSelection");
     }
