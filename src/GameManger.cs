@@ -18,7 +18,7 @@ public class GameManger : MonoBehaviour
     public Material skybox1,skybox2,skybox3,skybox4,skybox5;
     bool add = true,lvComplete,TimeOver;
     public Text TimeDisplay;
-    int targerTime;
+    int targetTime;
     int totalRewardCoins;
     public Text LevelScore;
     int prefabScorer;
@@ -121,7 +121,7 @@ public class GameManger : MonoBehaviour
 
         // Each level sets the start pose, the level object, the time limit in seconds and the sky.
         // The yaw is built from this manager's own rotation with only y replaced, so the x and z
-        // tilt of this object carry over to the car. A levelNo outside 1–10 leaves targerTime at
+        // tilt of this object carry over to the car. A levelNo outside 1–10 leaves targetTime at
         // 0, and the clock ends at once.
         if (CityLevels.levelNo == 1)///level 1
         {
@@ -130,7 +130,7 @@ public class GameManger : MonoBehaviour
             rot.y = 180f;
             player2.transform.rotation = Quaternion.Euler(rot);
             lv1.SetActive(true);
-            targerTime = 40;
+            targetTime = 40;
             RenderSettings.skybox = skybox1;
         }
         if (CityLevels.levelNo == 2)///level 2
@@ -140,7 +140,7 @@ public class GameManger : MonoBehaviour
             rot.y = 180f;
             player2.transform.rotation = Quaternion.Euler(rot);
             lv2.SetActive(true);
-            targerTime = 65;
+            targetTime = 65;
             RenderSettings.skybox = skybox2;
         }
 
@@ -151,7 +151,7 @@ public class GameManger : MonoBehaviour
             rot.y = 180f;
             player2.transform.rotation = Quaternion.Euler(rot);
             lv3.SetActive(true);
-            targerTime = 80;
+            targetTime = 80;
             RenderSettings.skybox = skybox3;
         }
 
@@ -162,7 +162,7 @@ public class GameManger : MonoBehaviour
             rot.y = 90f;
             player2.transform.rotation = Quaternion.Euler(rot);
             lv4.SetActive(true);
-            targerTime = 110;
+            targetTime = 110;
             RenderSettings.skybox = skybox4;
         }
         if (CityLevels.levelNo == 5)///level 5
@@ -172,7 +172,7 @@ public class GameManger : MonoBehaviour
             rot.y = 180f;
             player2.transform.rotation = Quaternion.Euler(rot);
             lv5.SetActive(true);
-            targerTime = 130;
+            targetTime = 130;
             RenderSettings.skybox = skybox5;
         }
         if (CityLevels.levelNo == 6)///level 6
@@ -182,7 +182,7 @@ public class GameManger : MonoBehaviour
             rot.y = 90f;
             player2.transform.rotation = Quaternion.Euler(rot);
             lv6.SetActive(true);
-            targerTime = 170;
+            targetTime = 170;
             RenderSettings.skybox = skybox1;
         }
         if (CityLevels.levelNo == 7)///level 7
@@ -192,7 +192,7 @@ public class GameManger : MonoBehaviour
             rot.y = 90f;
             player2.transform.rotation = Quaternion.Euler(rot);
             lv7.SetActive(true);
-            targerTime = 190;
+            targetTime = 190;
             RenderSettings.skybox = skybox2;
         }
 
@@ -203,7 +203,7 @@ public class GameManger : MonoBehaviour
             rot.y = 90;
             player2.transform.rotation = Quaternion.Euler(rot);
             lv8.SetActive(true);
-            targerTime = 190;
+            targetTime = 190;
             RenderSettings.skybox = skybox3;
         }
         if (CityLevels.levelNo == 9)///level 9
@@ -213,7 +213,7 @@ public class GameManger : MonoBehaviour
             rot.y = 90;
             player2.transform.rotation = Quaternion.Euler(rot);
             lv9.SetActive(true);
-            targerTime = 250;
+            targetTime = 250;
             RenderSettings.skybox = skybox4;
         }
 
@@ -225,13 +225,13 @@ public class GameManger : MonoBehaviour
             player2.transform.rotation = Quaternion.Euler(rot);
 
             lv10.SetActive(true);
-            targerTime = 280;
+            targetTime = 280;
             RenderSettings.skybox = skybox5;
         }
 
-        // The countdown starts after targerTime has been chosen. With 0, the loop body is skipped
+        // The countdown starts after targetTime has been chosen. With 0, the loop body is skipped
         // and the level fails right away.
-        StartCoroutine(LevelTimeDisplay(targerTime));
+        StartCoroutine(LevelTimeDisplay(targetTime));
         ADManager.Instance.HideBannerTopLeft();
         
         ADManager.Instance.HideBannerTopRight();
