@@ -11,7 +11,7 @@ public class CoinCollect : MonoBehaviour
     public GameObject coinSound;
     static int totalRewardCoins;
     public Text LevelScore;
-    int prefabScorer;
+    int totalScore;
     bool collected;
     void Start()
     {

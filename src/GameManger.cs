@@ -21,7 +21,7 @@ public class GameManger : MonoBehaviour
     int targetTime;
     int totalRewardCoins;
     public Text LevelScore;
-    int prefabScorer;
+    int totalScore;
     bool scroerBool=true;
     #region Singleton
 
@@ -99,7 +99,7 @@ public class GameManger : MonoBehaviour
         Time.timeScale = 1;
         audioSource = GameObject.Find("Click");
         // Caches the saved coin total so complete() can add to it.
-        prefabScorer = PlayerPrefs.GetInt("TotalScore");
+        totalScore = PlayerPrefs.GetInt("TotalScore");
 
         // Maps the saved control choice onto the RCC steering flags. An unknown or missing value
         // leaves the RCC settings unchanged.
@@ -325,8 +325,8 @@ public class GameManger : MonoBehaviour
         {
             totalRewardCoins = 3500;
             LevelScore.text = "" + totalRewardCoins.ToString();
-            prefabScorer = prefabScorer + totalRewardCoins;
-            PlayerPrefs.SetInt("TotalScore", prefabScorer);
+            totalScore = totalScore + totalRewardCoins;
+            PlayerPrefs.SetInt("TotalScore", totalScore);
             scroerBool = false;
         }
         // The add flag is shared with fail(), so only the first of win or fail in a scene shows

@@ -13,7 +13,7 @@ public class GamePlayStunt : MonoBehaviour
 
     bool boolCF;
     bool TimeOver;
-    int prefabScore;
+    int totalScore;
     int TimeLeft;
     int resetCount;
     public static bool isFailed;
@@ -58,7 +58,7 @@ public class GamePlayStunt : MonoBehaviour
         audioSource = GameObject.Find("Click");
 
         //score system
-        prefabScore = PlayerPrefs.GetInt("TotalScore");
+        totalScore = PlayerPrefs.GetInt("TotalScore");
 
         //zero level
         if (LevelSelectionStunt.levelNo == 1)
@@ -307,8 +307,8 @@ public class GamePlayStunt : MonoBehaviour
         {
             totalRewardCoins = 3500;
             myText[2].text = "" + totalRewardCoins.ToString();
-            prefabScore = prefabScore + totalRewardCoins;
-            PlayerPrefs.SetInt("TotalScore", prefabScore);
+            totalScore = totalScore + totalRewardCoins;
+            PlayerPrefs.SetInt("TotalScore", totalScore);
             scroerBool = false;
         }
 
