@@ -16,13 +16,13 @@ public class GameManger : MonoBehaviour
     int resetCount;
     public GameObject resetButton;
     public Material skybox1,skybox2,skybox3,skybox4,skybox5;
-    bool add = true,lvComplete,TimeOver;
+    bool adPending = true,lvComplete,TimeOver;
     public Text TimeDisplay;
     int targetTime;
     int totalRewardCoins;
     public Text LevelScore;
     int totalScore;
-    bool scroerBool=true;
+    bool rewardPending=true;
     #region Singleton
 
     private static GameManger instance;
@@ -93,7 +93,7 @@ public class GameManger : MonoBehaviour
     {
         instance = this;
         TimeOver = false;
-        add = true;
+        adPending = true;
         // Restores normal speed, because a pause or end panel in the previous run left timeScale
         // at 0.01 and restart() reloads the scene without resetting it.
         Time.timeScale = 1;
@@ -246,7 +246,7 @@ public class GameManger : MonoBehaviour
         }
         // This check runs every frame while the flag is set. complete() only clears the flag after
         // its one-second wait, so another coroutine starts on each frame until then. The
-        // scroerBool and add guards keep coins and ads to one grant each.
+        // rewardPending and adPending guards keep coins and ads to one grant each.
         if (DropPoint.detectDropPoint)
         {
             StartCoroutine("complete");
@@ -254,7 +254,7 @@ public class GameManger : MonoBehaviour
 
         // Same pattern as above. TimeOver is never cleared after it is set, so once the clock runs
         // out a new fail coroutine starts on every frame, unless the level is already won. Only
-        // the add flag limits the ad calls to one time.
+        // the adPending flag limits the ad calls to one time.
         if ((TimeOver == true && lvComplete == false) || Accident.trafficAccident == true)
         {
             StartCoroutine("fail");
@@ -321,22 +321,22 @@ public class GameManger : MonoBehaviour
         Time.timeScale = 0.01f;
         // Guards the reward so the 3500 coins are added once, even though several complete
         // coroutines may reach this point. Example: a saved total of 1000 becomes 4500.
-        if (scroerBool)
+        if (rewardPending)
         {
             totalRewardCoins = 3500;
             LevelScore.text = "" + totalRewardCoins.ToString();
             totalScore = totalScore + totalRewardCoins;
             PlayerPrefs.SetInt("TotalScore", totalScore);
-            scroerBool = false;
+            rewardPending = false;
         }
-        // The add flag is shared with fail(), so only the first of win or fail in a scene shows
-        // the banners and calls GamePlay.
-        if (add==true)
+        // The adPending flag is shared with fail(), so only the first of win or fail in a scene
+        // shows the banners and calls GamePlay.
+        if (adPending==true)
         {
             ADManager.Instance.ShowBannerTopLeft();
             ADManager.Instance.ShowBannerTopRight();
             ADManager.Instance.GamePlay();
-             add = false;
+             adPending = false;
         }
  }
     /// <summary>
@@ -350,12 +350,12 @@ public class GameManger : MonoBehaviour
         failPanel.SetActive(true);
         Time.timeScale = 0.01f;
         Accident.trafficAccident = false;
-        if (add == true)
+        if (adPending == true)
         {
             ADManager.Instance.ShowBannerTopLeft();
             ADManager.Instance.ShowBannerTopRight();
             ADManager.Instance.GamePlay();
-            add = false;
+            adPending = false;
         }
     }
 

@@ -11,14 +11,14 @@ public class GamePlayStunt : MonoBehaviour
     public GameObject[] Panel;
     public Text[] myText;
 
-    bool boolCF;
+    bool resultPending;
     bool TimeOver;
     int totalScore;
     int TimeLeft;
     int resetCount;
     public static bool isFailed;
     public static bool isCompleted;
-    bool adBool;
+    bool adPending;
 
     public GameObject resetButton;
     GameObject audioSource;
@@ -28,7 +28,7 @@ public class GamePlayStunt : MonoBehaviour
 
 
     public Material skybox1, skybox2, skybox3, skybox4, skybox5;
-    private bool scroerBool = true;
+    private bool rewardPending = true;
 
     /// <summary>
     /// This runs in Awake, before Start positions and styles them, so the chosen car and level
@@ -52,8 +52,8 @@ public class GamePlayStunt : MonoBehaviour
         isFailed = false;
         isCompleted = false;
 
-        boolCF = true;
-        adBool = true;
+        resultPending = true;
+        adPending = true;
 
         audioSource = GameObject.Find("Click");
 
@@ -212,10 +212,11 @@ public class GamePlayStunt : MonoBehaviour
             resetButton.SetActive(false);
         }
 
-        // boolCF is cleared on the first line of Completed and Failed, before their first yield,
-        // so only one result coroutine starts even though Update polls every frame. Completion is
-        // checked first, so if both flags are set in the same frame the level counts as won.
-        if (isCompleted == true && boolCF == true)
+        // resultPending is cleared on the first line of Completed and Failed, before their first
+        // yield, so only one result coroutine starts even though Update polls every frame.
+        // Completion is checked first, so if both flags are set in the same frame the level counts
+        // as won.
+        if (isCompleted == true && resultPending == true)
         {
             print("Completed");
             StartCoroutine("Completed");
@@ -223,7 +224,7 @@ public class GamePlayStunt : MonoBehaviour
         // DetectionStunt.chanceCount reaching 3 fails the level just like isFailed or a timeout.
         if (isFailed == true || TimeOver == true || DetectionStunt.chanceCount > 2)
         {
-            if (boolCF == true)
+            if (resultPending == true)
             {
                 StartCoroutine("Failed");
             }
@@ -233,7 +234,7 @@ public class GamePlayStunt : MonoBehaviour
 
     IEnumerator Completed()
     {
-        boolCF = false;
+        resultPending = false;
         // The one-second wait is in scaled time and runs before the panel appears, so the win
         // panel shows while time is still running at 1.
         yield return new WaitForSeconds(1);
@@ -300,25 +301,25 @@ public class GamePlayStunt : MonoBehaviour
 
         #region Score System
 
-        // scroerBool is true only for the first run of this coroutine in a scene, so the 3500
+        // rewardPending is true only for the first run of this coroutine in a scene, so the 3500
         // coins are added to TotalScore at most once per load. Example: a saved total of 1000
         // becomes 4500.
-        if (scroerBool == true)
+        if (rewardPending == true)
         {
             totalRewardCoins = 3500;
             myText[2].text = "" + totalRewardCoins.ToString();
             totalScore = totalScore + totalRewardCoins;
             PlayerPrefs.SetInt("TotalScore", totalScore);
-            scroerBool = false;
+            rewardPending = false;
         }
 
         #endregion
 
-        // adBool is shared with Failed, so banners and the gameplay ad are requested at most once
-        // per scene, whichever result panel comes first. Pause does not check it.
-        if (adBool == true)
+        // adPending is shared with Failed, so banners and the gameplay ad are requested at most
+        // once per scene, whichever result panel comes first. Pause does not check it.
+        if (adPending == true)
         {
-            adBool = false;
+            adPending = false;
             ADManager.Instance.ShowBannerTopLeft();
             ADManager.Instance.ShowBannerTopRight();
             ADManager.Instance.GamePlay();
@@ -331,13 +332,13 @@ public class GamePlayStunt : MonoBehaviour
 
     IEnumerator Failed()
     {
-        boolCF = false;
+        resultPending = false;
         // The shorter 0.2 s wait shows the fail panel almost at once.
         yield return new WaitForSeconds(.2f);
         Panel[3].SetActive(true);
-        if (adBool == true)
+        if (adPending == true)
         {
-            adBool = false;
+            adPending = false;
             ADManager.Instance.ShowBannerTopLeft();
             ADManager.Instance.ShowBannerTopRight();
             ADManager.Instance.GamePlay();
