@@ -60,7 +60,7 @@ public class GamePlayStunt : MonoBehaviour
         //score system
         totalScore = PlayerPrefs.GetInt("TotalScore");
 
-        //zero level
+        //level 1
         if (LevelSelectionStunt.levelNo == 1)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -75,7 +75,7 @@ public class GamePlayStunt : MonoBehaviour
             TimeLeft = 91;
         }
 
-        //first level
+        //level 2
         if (LevelSelectionStunt.levelNo == 2)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -86,7 +86,7 @@ public class GamePlayStunt : MonoBehaviour
             TimeLeft = 121;
         }
 
-        //second level
+        //level 3
         if (LevelSelectionStunt.levelNo == 3)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -97,7 +97,7 @@ public class GamePlayStunt : MonoBehaviour
             TimeLeft = 181;
         }
 
-        //third level
+        //level 4
         if (LevelSelectionStunt.levelNo == 4)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -108,7 +108,7 @@ public class GamePlayStunt : MonoBehaviour
             TimeLeft = 211;
         }
 
-        //fourth level
+        //level 5
         if (LevelSelectionStunt.levelNo == 5)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -119,7 +119,7 @@ public class GamePlayStunt : MonoBehaviour
             TimeLeft = 241;
         }
 
-        //fifth level
+        //level 6
         if (LevelSelectionStunt.levelNo == 6)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -130,7 +130,7 @@ public class GamePlayStunt : MonoBehaviour
             TimeLeft = 271;
         }
 
-        //sixth level
+        //level 7
         if (LevelSelectionStunt.levelNo == 7)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -141,7 +141,7 @@ public class GamePlayStunt : MonoBehaviour
             TimeLeft = 301;
         }
 
-        //seventh level
+        //level 8
         if (LevelSelectionStunt.levelNo == 8)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -152,7 +152,7 @@ public class GamePlayStunt : MonoBehaviour
             TimeLeft = 331;
         }
 
-        //eight level
+        //level 9
         if (LevelSelectionStunt.levelNo == 9)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -163,7 +163,7 @@ public class GamePlayStunt : MonoBehaviour
             TimeLeft = 391;
         }
 
-        //ninth level
+        //level 10
         if (LevelSelectionStunt.levelNo == 10)
         {
             player[CarSelection.Counter].transform.position = new Vector3(0, 1.8f, 0);
@@ -242,62 +242,58 @@ public class GamePlayStunt : MonoBehaviour
 
         //unlock level
 
-        #region new system
-
-        //ZeroLevel
+        //level 1
         if (LevelSelectionStunt.levelNo == 1)
         {
             PlayerPrefs.SetInt("lv11", 1);
         }
 
-        //firstlevel
+        //level 2
         if (LevelSelectionStunt.levelNo == 2)
         {
             PlayerPrefs.SetInt("lv12", 1);
         }
 
-        //second level
+        //level 3
         if (LevelSelectionStunt.levelNo == 3)
         {
             PlayerPrefs.SetInt("lv13", 1);
         }
 
-        //third level
+        //level 4
         if (LevelSelectionStunt.levelNo == 4)
         {
             PlayerPrefs.SetInt("lv14", 1);
         }
 
-        //fourth level
+        //level 5
         if (LevelSelectionStunt.levelNo == 5)
         {
             PlayerPrefs.SetInt("lv15", 1);
         }
 
-        //fifth level
+        //level 6
         if (LevelSelectionStunt.levelNo == 6)
         {
             PlayerPrefs.SetInt("lv16", 1);
         }
-        //sixth level
+        //level 7
         if (LevelSelectionStunt.levelNo == 7)
         {
             PlayerPrefs.SetInt("lv17", 1);
         }
 
-        //seventh level
+        //level 8
         if (LevelSelectionStunt.levelNo == 8)
         {
             PlayerPrefs.SetInt("lv18", 1);
         }
 
-        //eight level
+        //level 9
         if (LevelSelectionStunt.levelNo == 9)
         {
             PlayerPrefs.SetInt("lv19", 1);
         }
-
-        #endregion
 
         #region Score System
 
