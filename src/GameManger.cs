@@ -324,7 +324,7 @@ public class GameManger : MonoBehaviour
         if (rewardPending)
         {
             totalRewardCoins = 3500;
-            LevelScore.text = "" + totalRewardCoins.ToString();
+            LevelScore.text = totalRewardCoins.ToString();
             totalScore = totalScore + totalRewardCoins;
             PlayerPrefs.SetInt("TotalScore", totalScore);
             rewardPending = false;

@@ -303,7 +303,7 @@ public class GamePlayStunt : MonoBehaviour
         if (rewardPending == true)
         {
             totalRewardCoins = 3500;
-            myText[2].text = "" + totalRewardCoins.ToString();
+            myText[2].text = totalRewardCoins.ToString();
             totalScore = totalScore + totalRewardCoins;
             PlayerPrefs.SetInt("TotalScore", totalScore);
             rewardPending = false;
