@@ -269,7 +269,7 @@ public class CarSelection : MonoBehaviour
                     // the next frame.
                     PlayerPrefs.SetInt("TotalScore", curscore);
                     PlayerPrefs.SetInt("car2", 1);
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchaseSuccess");
 
                 }
                 else
@@ -288,7 +288,7 @@ public class CarSelection : MonoBehaviour
                     curscore = curscore - 15000;
                     PlayerPrefs.SetInt("TotalScore", curscore);
                     PlayerPrefs.SetInt("car3", 1);
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchaseSuccess");
 
                 }
                 else
@@ -307,7 +307,7 @@ public class CarSelection : MonoBehaviour
                     curscore = curscore - 20000;
                     PlayerPrefs.SetInt("TotalScore", curscore);
                     PlayerPrefs.SetInt("car4", 1);
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchaseSuccess");
 
                 }
                 else
@@ -326,7 +326,7 @@ public class CarSelection : MonoBehaviour
                     curscore = curscore - 25000;
                     PlayerPrefs.SetInt("TotalScore", curscore);
                     PlayerPrefs.SetInt("car5", 1);
-                    StartCoroutine("my_method");
+                    StartCoroutine("purchaseSuccess");
                 }
                 else
                 {
@@ -338,7 +338,7 @@ public class CarSelection : MonoBehaviour
     /// <summary>
     /// Shows the success panel for two seconds, then hides it along with the buy button.
     /// </summary>
-    IEnumerator my_method()
+    IEnumerator purchaseSuccess()
     {
         purchasesccessfully.SetActive(true);
         yield return new WaitForSeconds(2f);

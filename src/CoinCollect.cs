@@ -29,11 +29,11 @@ public class CoinCollect : MonoBehaviour
             totalRewardCoins = 5 + totalRewardCoins;
             LevelScore.text = totalRewardCoins.ToString();
             coinSound.SetActive(true);
-            StartCoroutine("des");
+            StartCoroutine("destroyCoin");
             
         }
     }
-    IEnumerator des()
+    IEnumerator destroyCoin()
     {
         yield return new WaitForSeconds(.2f);
         // The 0.2 s delay lets the coin sound start. The line after Destroy still runs because
