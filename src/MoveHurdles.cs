@@ -22,11 +22,9 @@ public class MoveHurdles : MonoBehaviour
     void Update()
     {
 
-        var v3 = speed * Time.deltaTime;
-
-        // At 60 fps this is about 2 × 0.0167 ≈ 0.033 units per frame. target needs at least two
-        // entries.
-        transform.position = Vector3.MoveTowards(transform.position, target[_index].position, v3);
+        // At 60 fps the step is about 2 × 0.0167 ≈ 0.033 units per frame. target needs at least
+        // two entries.
+        transform.position = Vector3.MoveTowards(transform.position, target[_index].position, speed * Time.deltaTime);
 
 
     }
